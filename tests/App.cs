@@ -11,7 +11,7 @@ using Xunit;
 
 namespace IPDiscovery.Tests
 {
-    // Starts the program as its entry point does, on a thread of its own with its own message loop,
+    // Starts the program as its entry point does, on a UI thread with its own message loop,
     // and drives the main window from the test thread.
     public sealed class App : IDisposable
     {
