@@ -3,8 +3,8 @@ using System.Windows.Forms;
 
 namespace IPDiscovery
 {
-    // A class of devices (IP, VIP or 3G): the UDP port it answers on, its group in lvResults, its
-    // search button and the devices found so far
+    // A class of devices (IP, VIP or 3G): the UDP port it answers on, its group in lvResults and
+    // the devices found so far. The class's search button is passed in, but nothing reads it back.
     public class ModemClass
     {
         public ModemClass(string modemType, int port, int groupIndex, Button button)
@@ -12,14 +12,12 @@ namespace IPDiscovery
             this.ModemType = modemType;
             this.Port = port;
             this.GroupIndex = groupIndex;
-            this.Button = button;
             this.Modems = new List<DiscoveryInfo>();
         }
 
         public string ModemType { get; private set; }
         public int Port { get; set; }
         public int GroupIndex { get; private set; }
-        public Button Button { get; private set; }
 
         // Callers lock this list while they read or change it
         public List<DiscoveryInfo> Modems { get; private set; }

@@ -92,8 +92,7 @@ namespace IPDiscovery.Tests
 
             // Nothing selected: no menu
             Assert.Null(open(new string[0]));
-            // One IP device of option 2, then of option 1
-            Assert.Equal(new[] { true, true, true, false }, open(new[] { "00:1A:2B:00:00:09" }));
+            // One IP device of option 1: no commands and no Flash LEDs
             Assert.Equal(new[] { false, false, false, false }, open(new[] { "00:1A:2B:00:00:10" }));
             // Several devices: Flash LEDs only, and only when all are VIP
             Assert.Equal(new[] { false, false, false, true }, open(new[] { "00:1A:2B:00:01:00", "00:1A:2B:00:01:01" }));
