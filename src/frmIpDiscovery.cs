@@ -54,6 +54,9 @@ namespace IPDiscovery
         // Network interface IP address
         private IPAddress _interfaceUsed = IPAddress.Any;
 
+        // Underlined font of the IP column, made once for every list rebuild
+        private Font _hlFont;
+
         public frmIpDiscovery()
         {
             this.InitializeComponent();
@@ -105,12 +108,13 @@ namespace IPDiscovery
             ArrayList a = obj as ArrayList;
             ModemClass mc = a[0] as ModemClass;
             IPAddress ipAddr = a[1] as IPAddress;
+            Socket s = null;
 
             try
             {
                 // Create server socket and wait for client request
                 IPEndPoint ipepServer = new IPEndPoint(ipAddr, 0);
-                Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, true);
                 // Binding to the interface address with port 0 picks a free local port. The
                 // broadcast leaves through that adapter, and the replies come back to this same
@@ -224,16 +228,20 @@ namespace IPDiscovery
                             }
 
                             // The message box is shown outside the lock, so other listener threads
-                            // are not blocked on _okHistory while the modal box is open.
+                            // are not blocked on _okHistory while the modal box is open. It is shown
+                            // on the UI thread, which owns the form's handle.
                             if (isNew)
                             {
                                 // Show message box
-                                MessageBox.Show(
-                                    this,
-                                    string.Format("Command acknowledged from {0}.", mac),
-                                    "IP Discovery",
-                                    MessageBoxButtons.OK,
-                                    MessageBoxIcon.Information);
+                                this.Invoke((MethodInvoker)(() =>
+                                {
+                                    MessageBox.Show(
+                                        this,
+                                        string.Format("Command acknowledged from {0}.", mac),
+                                        "IP Discovery",
+                                        MessageBoxButtons.OK,
+                                        MessageBoxIcon.Information);
+                                }));
 
                                 lock (this._okHistory)
                                 {
@@ -258,6 +266,10 @@ namespace IPDiscovery
             }
             catch (Exception x)
             {
+                if (s != null)
+                {
+                    s.Close();
+                }
                 MessageBox.Show(x.Message + Environment.NewLine + ipAddr.ToString());
             }
         }
@@ -1263,12 +1275,15 @@ namespace IPDiscovery
             foreach (DiscoveryInfo m in modems)
             {
                 Color backColor = this.lvResults.BackColor;
-                Font hlFont = new Font(this.lvResults.Font, FontStyle.Underline);
+                if (this._hlFont == null)
+                {
+                    this._hlFont = new Font(this.lvResults.Font, FontStyle.Underline);
+                }
 
                 // The image index is DiscoveryOption minus 1, clamped at 0. An option of 0 or 1
                 // shows image 0, and an option of 2 shows image 1.
                 ListViewItem item = new ListViewItem(m.MAC, Math.Max(0, m.DiscoveryOption - 1));
-                ListViewItem.ListViewSubItem subItem = item.SubItems.Add(m.IP, Color.Blue, backColor, hlFont);
+                ListViewItem.ListViewSubItem subItem = item.SubItems.Add(m.IP, Color.Blue, backColor, this._hlFont);
                 subItem.Tag = "Link";
                 // A unit address of 0 means none was parsed and is shown as "-". Empty text fields
                 // show "-" the same way, so the copy formats never contain blank fields.

@@ -250,20 +250,29 @@ namespace IPDiscovery.Tests
         [Fact]
         public void Acknowledgement_IsShownOncePerMacWhileASearchListens()
         {
-            this._app.Ui(() => this._app.Get<Button>("btnVip").PerformClick());
-            App.WaitUntil(() => this._app.Column(0).Contains(Vip1));
-            this._app.Select(Vip1);
-            // Two commands in a row: the device acknowledges each of them.
-            this.Click("enableDHCPToolStripMenuItem");
-            this.Click("enableDHCPToolStripMenuItem");
+            // The listener thread must not touch the form's handle, as .NET checks under a debugger.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                this._app.Ui(() => this._app.Get<Button>("btnVip").PerformClick());
+                App.WaitUntil(() => this._app.Column(0).Contains(Vip1));
+                this._app.Select(Vip1);
+                // Two commands in a row: the device acknowledges each of them.
+                this.Click("enableDHCPToolStripMenuItem");
+                this.Click("enableDHCPToolStripMenuItem");
 
-            Form box = App.WaitForForm(f => f.GetType().Name == "MessageBoxForm");
-            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-            Assert.Equal("Command acknowledged from " + Vip1 + ".", text);
-            box.Invoke((Action)(() => box.Close()));
+                Form box = App.WaitForForm(f => f.GetType().Name == "MessageBoxForm");
+                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                Assert.Equal("Command acknowledged from " + Vip1 + ".", text);
+                box.Invoke((Action)(() => box.Close()));
 
-            Thread.Sleep(1000);
-            Assert.DoesNotContain(App.OpenForms(), f => f.GetType().Name == "MessageBoxForm");
+                Thread.Sleep(1000);
+                Assert.DoesNotContain(App.OpenForms(), f => f.GetType().Name == "MessageBoxForm");
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
         [Fact]
