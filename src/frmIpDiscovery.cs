@@ -54,7 +54,7 @@ namespace IPDiscovery
         // Network interface IP address
         private IPAddress _interfaceUsed = IPAddress.Any;
 
-        // Underlined font of the IP column, made once for every list rebuild
+        // Underlined font of the IP column, shared by every list rebuild
         private Font _hlFont;
 
         public frmIpDiscovery()
@@ -65,6 +65,7 @@ namespace IPDiscovery
 
             this._lvwColumnSorter = new ListViewColumnSorter();
             this.lvResults.ListViewItemSorter = this._lvwColumnSorter;
+            this._hlFont = new Font(this.lvResults.Font, FontStyle.Underline);
 
             this._modemClasses = new List<ModemClass>();
             // The order of these adds must match the RadioGroup values and the lvResults group
@@ -1275,10 +1276,6 @@ namespace IPDiscovery
             foreach (DiscoveryInfo m in modems)
             {
                 Color backColor = this.lvResults.BackColor;
-                if (this._hlFont == null)
-                {
-                    this._hlFont = new Font(this.lvResults.Font, FontStyle.Underline);
-                }
 
                 // The image index is DiscoveryOption minus 1, clamped at 0. An option of 0 or 1
                 // shows image 0, and an option of 2 shows image 1.
