@@ -131,8 +131,7 @@ namespace IPDiscovery
                 s.SendTo(broadcast, ipepModem);
 
                 // Listen dummy clients forever
-                IPEndPoint ipepDummyClient = new IPEndPoint(IPAddress.Any, 0);
-                EndPoint epDummyClient = (EndPoint)ipepDummyClient;
+                EndPoint epDummyClient = new IPEndPoint(IPAddress.Any, 0);
 
                 // Continue loop until user stop or timeout without respond (2 sec)
                 while (!this._exit)
@@ -173,11 +172,10 @@ namespace IPDiscovery
                             // lock.
                             lock (mc.Modems)
                             {
-                                List<DiscoveryInfo> modems = mc.Modems;
                                 // Devices are keyed by MAC. A repeat response from the same MAC
                                 // replaces the stored entry, so each device stays in the list once
                                 // with its latest details.
-                                int index = modems.FindIndex(x => x.MAC == mac);
+                                int index = mc.Modems.FindIndex(x => x.MAC == mac);
                                 if (index == -1)
                                 {
                                     DiscoveryInfo info = new DiscoveryInfo(
@@ -735,8 +733,7 @@ namespace IPDiscovery
                     case "lvgVip":
                         ModemClass mc = this._modemClasses[(int)RadioGroup.Vip];
 
-                        IPEndPoint ipep = new IPEndPoint(IPAddress.Broadcast, mc.Port);
-                        EndPoint epClient = (EndPoint)ipep;
+                        EndPoint epClient = new IPEndPoint(IPAddress.Broadcast, mc.Port);
 
                         // 2014-05-10 IP Discovery spec [1.1]:
                         // The command "Toggle LED" payload: "70 63 80 06 aa bb cc dd ee ff"
@@ -767,8 +764,7 @@ namespace IPDiscovery
                     case "lvgIp":
                         ModemClass mc = this._modemClasses[(int)RadioGroup.Ip];
 
-                        IPEndPoint ipep = new IPEndPoint(IPAddress.Broadcast, mc.Port);
-                        EndPoint epClient = (EndPoint)ipep;
+                        EndPoint epClient = new IPEndPoint(IPAddress.Broadcast, mc.Port);
 
                         // 2014-05-10 IP Discovery spec [1.1]:
                         // The command "Reboot: payload: "70 63 04 06 aa bb cc dd ee ff"
@@ -787,8 +783,7 @@ namespace IPDiscovery
                     case "lvgVip":
                         mc = this._modemClasses[(int)RadioGroup.Vip];
 
-                        ipep = new IPEndPoint(IPAddress.Broadcast, mc.Port);
-                        epClient = (EndPoint)ipep;
+                        epClient = new IPEndPoint(IPAddress.Broadcast, mc.Port);
 
                         // 2014-05-10 IP Discovery spec [1.1]:
                         // The command "Reboot: payload: "70 63 04 06 aa bb cc dd ee ff"
@@ -807,8 +802,7 @@ namespace IPDiscovery
                     case "lvg3g":
                         mc = this._modemClasses[(int)RadioGroup.Threeg];
 
-                        ipep = new IPEndPoint(IPAddress.Broadcast, mc.Port);
-                        epClient = (EndPoint)ipep;
+                        epClient = new IPEndPoint(IPAddress.Broadcast, mc.Port);
 
                         // The command "Reboot: payload: "70 63 04 06 aa bb cc dd ee ff"
                         cmd = new byte[] { 0x70, 0x63, 0x04, 0x06, 0xff, 0xff, 0xff, 0xff, 0xff, 0xff };
@@ -838,8 +832,7 @@ namespace IPDiscovery
                     case "lvgIp":
                         ModemClass mc = this._modemClasses[(int)RadioGroup.Ip];
 
-                        IPEndPoint ipep = new IPEndPoint(IPAddress.Broadcast, mc.Port);
-                        EndPoint epClient = (EndPoint)ipep;
+                        EndPoint epClient = new IPEndPoint(IPAddress.Broadcast, mc.Port);
 
                         // 2014-05-10 IP Discovery spec [1.1]:
                         // The command "Switch to DHCP Mode: payload: "70 63 02 06 aa bb cc dd ee ff"
@@ -858,8 +851,7 @@ namespace IPDiscovery
                     case "lvgVip":
                         mc = this._modemClasses[(int)RadioGroup.Vip];
 
-                        ipep = new IPEndPoint(IPAddress.Broadcast, mc.Port);
-                        epClient = (EndPoint)ipep;
+                        epClient = new IPEndPoint(IPAddress.Broadcast, mc.Port);
 
                         // 2014-05-10 IP Discovery spec [1.1]:
                         // The command "Switch to DHCP Mode: payload: "70 63 02 06 aa bb cc dd ee ff"
@@ -898,8 +890,7 @@ namespace IPDiscovery
                     frmStaticIp f = new frmStaticIp(item.SubItems[this.chMac.Index].Text, item.SubItems[this.chIp.Index].Text);
                     if (DialogResult.OK == f.ShowDialog())
                     {
-                        IPEndPoint ipep = new IPEndPoint(IPAddress.Broadcast, mc.Port);
-                        EndPoint epClient = (EndPoint)ipep;
+                        EndPoint epClient = new IPEndPoint(IPAddress.Broadcast, mc.Port);
 
                         // 2014-05-10 IP Discovery spec [1.1]:
                         // The command "Set static IP: payload: "70 63 02 12 aa bb cc dd ee ff 11 22 33 44 55 66 77 88 99 00 aa bb cc dd"
@@ -945,8 +936,7 @@ namespace IPDiscovery
                     f = new frmStaticIp(item.SubItems[this.chMac.Index].Text, item.SubItems[this.chIp.Index].Text);
                     if (DialogResult.OK == f.ShowDialog())
                     {
-                        IPEndPoint ipep = new IPEndPoint(IPAddress.Broadcast, mc.Port);
-                        EndPoint epClient = (EndPoint)ipep;
+                        EndPoint epClient = new IPEndPoint(IPAddress.Broadcast, mc.Port);
 
                         // 2014-05-10 IP Discovery spec [1.1]:
                         // The command "Set static IP: payload: "70 63 02 12 aa bb cc dd ee ff 11 22 33 44 55 66 77 88 99 00 aa bb cc dd"
@@ -1099,11 +1089,11 @@ namespace IPDiscovery
                 int dataLen = data[i++];
                 if (dataLength > dataLen)
                 {
-                    mac = string.Format("{0:X2}:{1:X2}:{2:X2}:{3:X2}:{4:X2}:{5:X2}", (int)data[i++], (int)data[i++], (int)data[i++], (int)data[i++], (int)data[i++], (int)data[i++]);
-                    discoveryOption = (int)data[i++];
+                    mac = string.Format("{0:X2}:{1:X2}:{2:X2}:{3:X2}:{4:X2}:{5:X2}", data[i++], data[i++], data[i++], data[i++], data[i++], data[i++]);
+                    discoveryOption = data[i++];
 
                     // 2013-07-06 CQ 104068 IP Discovery bug located and source identified
-                    ip = string.Format("{0}.{1}.{2}.{3}", (int)data[i++], (int)data[i++], (int)data[i++], (int)data[i++]);
+                    ip = string.Format("{0}.{1}.{2}.{3}", data[i++], data[i++], data[i++], data[i++]);
                     
                     // Description
                     byte c;
@@ -1220,7 +1210,7 @@ namespace IPDiscovery
                     // This builds the MAC in the same upper-case, colon-separated format as
                     // discovery results, so it can be matched against MACs already held in
                     // _okHistory.
-                    mac = string.Format("{0:X2}:{1:X2}:{2:X2}:{3:X2}:{4:X2}:{5:X2}", (int)data[i++], (int)data[i++], (int)data[i++], (int)data[i++], (int)data[i++], (int)data[i++]);
+                    mac = string.Format("{0:X2}:{1:X2}:{2:X2}:{3:X2}:{4:X2}:{5:X2}", data[i++], data[i++], data[i++], data[i++], data[i++], data[i++]);
                     if (data[i++] == 'O')
                     {
                         if (data[i++] == 'K')
