@@ -96,11 +96,10 @@ namespace IPDiscovery
 
         private void UpdateColumnsWidth()
         {
-            // Indices 2, 8 and 9 are chUa, chRadioFirmwareVer and chDhp in the Columns order set
-            // up in InitializeComponent. A width of 0 hides the column without removing it.
-            this.lvResults.Columns[2].Width = Settings.Default.ShowChUa ? 80 : 0;
-            this.lvResults.Columns[8].Width = Settings.Default.ShowChRadioFirmwareVer ? 80 : 0;
-            this.lvResults.Columns[9].Width = Settings.Default.ShowChDhp ? 40 : 0;
+            // A width of 0 hides the column without removing it.
+            this.chUa.Width = Settings.Default.ShowChUa ? 80 : 0;
+            this.chRadioFirmwareVer.Width = Settings.Default.ShowChRadioFirmwareVer ? 80 : 0;
+            this.chDhp.Width = Settings.Default.ShowChDhp ? 40 : 0;
         }
 
         // UDP discovery server as thread task
@@ -383,9 +382,9 @@ namespace IPDiscovery
             if (DialogResult.OK == f.ShowDialog())
             {
                 // 2013-08-09 Fix Bug 105029 IP port definition parameter from NetDiscovery not taking any input
-                this._modemClasses[0].Port = f.PortIp;
-                this._modemClasses[1].Port = f.PortVip;
-                this._modemClasses[2].Port = f.Port3g;
+                this._modemClasses[(int)RadioGroup.Ip].Port = f.PortIp;
+                this._modemClasses[(int)RadioGroup.Vip].Port = f.PortVip;
+                this._modemClasses[(int)RadioGroup.Threeg].Port = f.Port3g;
 
                 Settings.Default.PortIp = f.PortIp;
                 Settings.Default.PortVip = f.PortVip;
@@ -644,15 +643,14 @@ namespace IPDiscovery
         /// </summary>
         private void lvResults_DoubleClick(object sender, EventArgs e)
         {
-            // The web page opens only for a single selection and uses the IP column, which is
-            // subitem 1.
+            // The web page opens only for a single selection and uses the IP column.
             if (this.lvResults.SelectedItems.Count == 1)
             {
                 ListViewItem lvi = this.lvResults.SelectedItems[0];
 
                 try
                 {
-                    System.Diagnostics.Process.Start(string.Format("http://{0}", lvi.SubItems[1].Text));
+                    System.Diagnostics.Process.Start(string.Format("http://{0}", lvi.SubItems[this.chIp.Index].Text));
                 }
                 catch (Exception x)
                 {
@@ -1080,11 +1078,11 @@ namespace IPDiscovery
             bool returnValue = false;
             int i = 0;
 
-            // The response must start with 1, the same value as FunctionCode.DeviceSearchResponse.
+            // The response must start with FunctionCode.DeviceSearchResponse.
             // The next byte is a length, and the datagram must be longer than that length. After
             // it come the MAC in bytes 2 to 7, the option byte in byte 8, and the IPv4 address in
             // bytes 9 to 12. Zero-terminated text fields follow from byte 13.
-            if (data[i++] == 1)
+            if (data[i++] == (byte)FunctionCode.DeviceSearchResponse)
             {
                 int dataLen = data[i++];
                 if (dataLength > dataLen)
@@ -1199,10 +1197,9 @@ namespace IPDiscovery
             bool returnValue = false;
             int i = 0;
 
-            // An acknowledgement starts with 3, the same value as
-            // FunctionCode.NetworkConfigResponse. Its length byte must be exactly 8: six MAC bytes
-            // followed by the ASCII characters 'O' and 'K'.
-            if (data[i++] == 3)
+            // An acknowledgement starts with FunctionCode.NetworkConfigResponse. Its length byte
+            // must be exactly 8: six MAC bytes followed by the ASCII characters 'O' and 'K'.
+            if (data[i++] == (byte)FunctionCode.NetworkConfigResponse)
             {
                 int dataLen = data[i++];
                 if (dataLen == 8)
