@@ -50,13 +50,13 @@ namespace IPDiscovery
             this.chRadioFirmwareVer = new System.Windows.Forms.ColumnHeader();
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItemCopy = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
+            this.copyToolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.fTPUpgradeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.rebootDeviceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.enableDHCPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setStaticIPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
-            this.flashLedstoolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.flashLedsToolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.flashLedsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.btnCopy = new System.Windows.Forms.Button();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
@@ -213,13 +213,13 @@ namespace IPDiscovery
             // 
             this.contextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItemCopy,
-            this.toolStripMenuItem1,
+            this.copyToolStripSeparator,
             this.fTPUpgradeToolStripMenuItem,
             this.rebootDeviceToolStripMenuItem,
             this.enableDHCPToolStripMenuItem,
             this.setStaticIPToolStripMenuItem,
-            this.toolStripMenuItem2,
-            this.flashLedstoolStripMenuItem});
+            this.flashLedsToolStripSeparator,
+            this.flashLedsToolStripMenuItem});
             this.contextMenuStrip.Name = "contextMenuStrip";
             this.contextMenuStrip.Size = new System.Drawing.Size(152, 148);
             this.contextMenuStrip.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip_Opening);
@@ -232,10 +232,10 @@ namespace IPDiscovery
             this.toolStripMenuItemCopy.Text = "Copy";
             this.toolStripMenuItemCopy.Click += new System.EventHandler(this.toolStripMenuItemCopy_Click);
             // 
-            // toolStripMenuItem1
+            // copyToolStripSeparator
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(148, 6);
+            this.copyToolStripSeparator.Name = "copyToolStripSeparator";
+            this.copyToolStripSeparator.Size = new System.Drawing.Size(148, 6);
             // 
             // fTPUpgradeToolStripMenuItem
             // 
@@ -265,17 +265,17 @@ namespace IPDiscovery
             this.setStaticIPToolStripMenuItem.Text = "Set Static IP...";
             this.setStaticIPToolStripMenuItem.Click += new System.EventHandler(this.setStaticIPToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem2
+            // flashLedsToolStripSeparator
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(148, 6);
+            this.flashLedsToolStripSeparator.Name = "flashLedsToolStripSeparator";
+            this.flashLedsToolStripSeparator.Size = new System.Drawing.Size(148, 6);
             // 
-            // flashLedstoolStripMenuItem
+            // flashLedsToolStripMenuItem
             // 
-            this.flashLedstoolStripMenuItem.Name = "flashLedstoolStripMenuItem";
-            this.flashLedstoolStripMenuItem.Size = new System.Drawing.Size(151, 22);
-            this.flashLedstoolStripMenuItem.Text = "Flash LEDs";
-            this.flashLedstoolStripMenuItem.Click += new System.EventHandler(this.flashLedstoolStripMenuItem_Click);
+            this.flashLedsToolStripMenuItem.Name = "flashLedsToolStripMenuItem";
+            this.flashLedsToolStripMenuItem.Size = new System.Drawing.Size(151, 22);
+            this.flashLedsToolStripMenuItem.Text = "Flash LEDs";
+            this.flashLedsToolStripMenuItem.Click += new System.EventHandler(this.flashLedsToolStripMenuItem_Click);
             // 
             // imageList
             // 
@@ -353,7 +353,7 @@ namespace IPDiscovery
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemCopy;
         private System.Windows.Forms.ToolTip toolTip;
-        private System.Windows.Forms.ToolStripMenuItem flashLedstoolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem flashLedsToolStripMenuItem;
         private System.Windows.Forms.ColumnHeader chProductName;
         private System.Windows.Forms.ColumnHeader chFirmwareVer;
         private System.Windows.Forms.ColumnHeader chMode;
@@ -363,8 +363,8 @@ namespace IPDiscovery
         private System.Windows.Forms.ImageList imageList;
         private System.Windows.Forms.Button btnSettings;
         private System.Windows.Forms.ToolStripMenuItem rebootDeviceToolStripMenuItem;
-        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
-        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripSeparator copyToolStripSeparator;
+        private System.Windows.Forms.ToolStripSeparator flashLedsToolStripSeparator;
         private System.Windows.Forms.ToolStripMenuItem fTPUpgradeToolStripMenuItem;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
         private System.Windows.Forms.ColumnHeader chRadioFirmwareVer;

@@ -719,7 +719,7 @@ namespace IPDiscovery
                 Clipboard.SetText(sb.ToString());
         }
 
-        private void flashLedstoolStripMenuItem_Click(object sender, EventArgs e)
+        private void flashLedsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // 2013-09-24 Fix Bug 106300 Selecting IP modem in NetDiscovery does not send proper flash req command
             // IP and 3G are disabled for flash Led.
@@ -1025,8 +1025,8 @@ namespace IPDiscovery
                 if (item.Group.Name != "lvgVip")
                     showFlashLed = false;
 
-                this.toolStripMenuItem2.Visible = showFlashLed;
-                this.flashLedstoolStripMenuItem.Visible = showFlashLed;
+                this.flashLedsToolStripSeparator.Visible = showFlashLed;
+                this.flashLedsToolStripMenuItem.Visible = showFlashLed;
 
                 // Image index 1 comes from DiscoveryOption 2 in DisplayCategoryResults. Only
                 // devices with that icon are offered reboot, static IP and DHCP.
@@ -1057,8 +1057,8 @@ namespace IPDiscovery
                     }
                 }
 
-                this.toolStripMenuItem2.Visible = showFlashLed;
-                this.flashLedstoolStripMenuItem.Visible = showFlashLed;
+                this.flashLedsToolStripSeparator.Visible = showFlashLed;
+                this.flashLedsToolStripMenuItem.Visible = showFlashLed;
             }
         }
 

@@ -188,7 +188,7 @@ namespace IPDiscovery.Tests
             this._app.Select(Vip1);
             this._app.Call("contextMenuStrip_Opening", this._app.Get<ContextMenuStrip>("contextMenuStrip"), new System.ComponentModel.CancelEventArgs());
 
-            foreach (string item in new[] { "rebootDeviceToolStripMenuItem", "enableDHCPToolStripMenuItem", "setStaticIPToolStripMenuItem", "flashLedstoolStripMenuItem" })
+            foreach (string item in new[] { "rebootDeviceToolStripMenuItem", "enableDHCPToolStripMenuItem", "setStaticIPToolStripMenuItem", "flashLedsToolStripMenuItem" })
                 Assert.True(this._app.Ui(() => this._app.Get<ToolStripItem>(item).Available), item);
         }
 
@@ -244,7 +244,7 @@ namespace IPDiscovery.Tests
         {
             this._app.Search("btnVip");
             this._app.Select(Vip1, Vip2);
-            ExpectDeviceLine(Vip2 + ": flash LEDs", () => ExpectDeviceLine(Vip1 + ": flash LEDs", () => this.Click("flashLedstoolStripMenuItem")));
+            ExpectDeviceLine(Vip2 + ": flash LEDs", () => ExpectDeviceLine(Vip1 + ": flash LEDs", () => this.Click("flashLedsToolStripMenuItem")));
         }
 
         [Fact]

@@ -81,7 +81,7 @@ namespace IPDiscovery.Tests
         public void ContextMenu_OffersOnlyWhatAppliesToTheSelection()
         {
             this._app.Search("btnAll");
-            string[] items = { "rebootDeviceToolStripMenuItem", "enableDHCPToolStripMenuItem", "setStaticIPToolStripMenuItem", "flashLedstoolStripMenuItem" };
+            string[] items = { "rebootDeviceToolStripMenuItem", "enableDHCPToolStripMenuItem", "setStaticIPToolStripMenuItem", "flashLedsToolStripMenuItem" };
             Func<string[], bool[]> open = macs =>
             {
                 this._app.Select(macs);
